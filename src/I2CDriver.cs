@@ -3,9 +3,9 @@ using System.Linq.Expressions;
 
 using AlgoI2CPhy;
 using AlbeRo.Logger;
-using AlbeRo.Viper.DriverInterface;
-using AlbeRo.Viper.DriverInterface.Driver;
-using IBaseDevice = AlbeRo.Viper.DriverInterface.IBaseDevice;
+using DataIO.Viper.DriverInterface;
+using DataIO.Viper.DriverInterface.Driver;
+using IBaseDevice = DataIO.Viper.DriverInterface.IBaseDevice;
 
 
 namespace AlgoI2C

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using AlgoI2CPhy;
-using AlbeRo.Viper.DriverInterface.Driver;
+using DataIO.Viper.DriverInterface.Driver;
 
 namespace AlgoI2C
 {

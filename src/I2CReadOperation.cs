@@ -2,8 +2,8 @@ using System;
 using System.Collections.ObjectModel;
 using AlgoI2CPhy;
 using AlbeRo.Logger;
-using AlbeRo.Viper.DriverInterface;
-using AlbeRo.Viper.DriverInterface.Driver;
+using DataIO.Viper.DriverInterface;
+using DataIO.Viper.DriverInterface.Driver;
 
 namespace AlgoI2C
 {

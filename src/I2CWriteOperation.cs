@@ -1,8 +1,8 @@
 using System;
 using System.Collections.ObjectModel;
 using AlgoI2CPhy;
-using AlbeRo.Viper.DriverInterface;
-using AlbeRo.Viper.DriverInterface.Driver;
+using DataIO.Viper.DriverInterface;
+using DataIO.Viper.DriverInterface.Driver;
 using AlbeRo.Logger;
 
 namespace AlgoI2C
