@@ -382,6 +382,7 @@ namespace AlgoI2C
             I2CParameters parameters = new I2CParameters
             {
                 ClockSpeed = ClockSpeed,
+                DutId = DutId,
                 InitTimeoutMs = InitTimeoutMs,
                 BusyTimeoutMs = BusyTimeoutMs,
                 IoVoltage = IoVoltage

@@ -14,9 +14,9 @@ namespace AlgoI2C
     public class I2CWriteOperation : IConsumeDataV3
     {
         /// <summary>
-        /// With no initializer this is false, so programming stays off until a caller sets Enabled.
+        /// Enabled starts true, so programming is on by default.
         /// </summary>
-        private bool _enabled;
+        private bool _enabled = true;
         #region Fields
         private readonly I2CParameters _parms;
         private readonly IAlgoI2CApi _api;
@@ -104,11 +104,11 @@ namespace AlgoI2C
         }
 
         /// <summary>
-        /// Validation always fails, unlike the read and verify operations, which always pass.
+        /// Validation always passes, like the read and verify operations.
         /// </summary>
         public bool Validate(Collection<DriverValidationError> errors)
         {
-            return false;
+            return true;
         }
 
         #region IDebugOperation Implementation

@@ -20,7 +20,7 @@ namespace AlgoI2C
 
         #region Implementation of IConsumeData
         /// <summary>
-        /// Enabled starts true, so verify is on by default, unlike the write operation.
+        /// Enabled starts true, so verify is on by default.
         /// </summary>
         private bool _enabled = true;
         public bool Enabled { get { return _enabled; } set { _enabled = value; } }
