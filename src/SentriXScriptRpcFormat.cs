@@ -138,7 +138,7 @@ namespace AlgoI2C
                 parms = new Dictionary<string, object>();
 
             // add the new device context to dictionary that's returned to DFC
-            parms.Add("context", context);
+            parms["context"] = context;
 
             // save the device context value for use in calls to SentriX
             _currentDeviceContex = context;
