@@ -485,8 +485,7 @@ namespace AlgoI2C
 			{
 				if (tokens[i].Length == 6 && tokens[i].All(Char.IsDigit))
 				{
-					uint decoded = Convert.ToUInt32(tokens[i], 10);
-					adapterIds.Add(decoded);
+					adapterIds.Add(Convert.ToUInt32(tokens[i], 10));
 				}
 			}
 			return adapterIds;
@@ -573,8 +572,7 @@ namespace AlgoI2C
 			int count = pre.Count();
 			for (int i = 0; i < count && retStr != "fail"; i++)
 			{
-				string f = pre[i].Put(cmd);
-				switch (f)
+				switch (pre[i].Put(cmd))
 				{
 					case "ok": if (retStr == "unknown command") retStr = "ok";
 						break;
@@ -586,8 +584,7 @@ namespace AlgoI2C
 			count = preSet2.Count();
 			for (int i = 0; i < count && retStr != "fail"; i++)
 			{
-				string f = preSet2[i].Put(cmd);
-				switch (f)
+				switch (preSet2[i].Put(cmd))
 				{
 					case "ok": if (retStr == "unknown command") retStr = "ok";
 						break;
@@ -599,8 +596,7 @@ namespace AlgoI2C
 			count = post.Count();
 			for (int i = 0; i < count && retStr != "fail"; i++)
 			{
-				string f = post[i].Put(cmd);
-				switch (f)
+				switch (post[i].Put(cmd))
 				{
 					case "ok": if (retStr == "unknown command") retStr = "ok";
 						break;
@@ -612,8 +608,7 @@ namespace AlgoI2C
 			count = postSet2.Count();
 			for (int i = 0; i < count && retStr != "fail"; i++)
 			{
-				string f = postSet2[i].Put(cmd);
-				switch (f)
+				switch (postSet2[i].Put(cmd))
 				{
 					case "ok": if (retStr == "unknown command") retStr = "ok";
 						break;
@@ -631,9 +626,9 @@ namespace AlgoI2C
 		/// the other two are each &lt; 4096; larger values carry into the next field. Bits of
 		/// deviceId above 24 are shifted out.
 		/// </summary>
-		public ulong CalculateDriverId(uint deviceId, uint version, uint algoTversion, uint algoFlavour)
+		public ulong CalculateDriverId(uint deviceId, uint version, uint algoTypeVersion, uint algoFlavour)
 		{
-			return (ulong)(((ulong)deviceId << 40) + ((ulong)version << 32) + ((ulong)algoTversion << 20) + ((ulong)algoFlavour << 8));
+			return ((ulong)deviceId << 40) + ((ulong)version << 32) + ((ulong)algoTypeVersion << 20) + ((ulong)algoFlavour << 8);
 		}
  
 	}
