@@ -7,16 +7,16 @@ namespace AlgoI2C
 {
     public class SentriXScriptRpcFormat
     {
-        private uint _currentDeviceContex;
+        private uint _currentDeviceContext;
 
         public SentriXScriptRpcFormat()
         {
-            _currentDeviceContex = 0;
+            _currentDeviceContext = 0;
         }
 
         public uint GetDeviceContext()
         {
-            return _currentDeviceContex;
+            return _currentDeviceContext;
         }
 
         /// <summary>
@@ -35,21 +35,21 @@ namespace AlgoI2C
         public byte[] ConvertHexStringToByteArray(string data, bool reverse)
         {
             int StringLength = data.Length;
-            byte[] NumberChars = new byte[StringLength/2];
+            byte[] bytes = new byte[StringLength/2];
             
             for (int i = 0; i < StringLength; i += 2)
             {
-                NumberChars[i / 2] = Convert.ToByte(data.Substring(i, 2), 16);
+                bytes[i / 2] = Convert.ToByte(data.Substring(i, 2), 16);
             }
 
             // If reverse is set, the byte order is reversed after parsing, so "0102" becomes bytes
             // 02 01.
             if (reverse)
             {
-                Array.Reverse(NumberChars);
+                Array.Reverse(bytes);
             }
 
-            return NumberChars;
+            return bytes;
         }
 
         public byte[] FormatScriptCallArgs(string scriptName, Object[] args = null)
@@ -141,7 +141,7 @@ namespace AlgoI2C
             parms["context"] = context;
 
             // save the device context value for use in calls to SentriX
-            _currentDeviceContex = context;
+            _currentDeviceContext = context;
 
             return parms;
         }
